@@ -143,10 +143,8 @@ namespace UnityEngine {
 	public static class Application {
 
 		public static void Quit(){
-			if (!Engine.quit){
-				Engine.quit = true;
-				Engine.Print("quit");
-			}
+			Engine.quit = true;
+			Engine.Print("quit");
 		}
 
 		public static void LoadLevel(int index){
