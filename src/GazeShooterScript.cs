@@ -67,7 +67,6 @@ public class GazeShooterScript : MonoBehaviour {
 			Vector3 theDirectionToGaze = transform.TransformDirection(camera.transform.forward);
 
 			if (Physics.Raycast(camera.transform.position, theDirectionToGaze, 20)){
-				#region
 				gazePointer.SetActive(true);
 				// The timer restarts only on the first hit after a miss, so durationOfLook counts
 				// unbroken gaze.
@@ -96,7 +95,6 @@ public class GazeShooterScript : MonoBehaviour {
 					loadingText.SetActive(true);
 				}
 				wasThereAHitBefore = true;
-				#endregion
 			} else {
 				gazePointer.SetActive(false);
 				wasThereAHitBefore = false;
